@@ -28,9 +28,13 @@ public static class Host
 		}
 	}
 
+	/// <summary>
+	/// Starts the game afresh at that scene.
+	/// </summary>
 	public static void Start (int scene)
 	{
 		Engine.quitRequested = false;
+		Time.timeScale = 1;
 		SceneManager.LoadScene (scene);
 		Settle ();
 	}
