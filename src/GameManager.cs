@@ -134,7 +134,7 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 1;
 			gameOverPanel.SetActive (false);
 			inGame_UI.SetActive (true);
-			PlayerPrefs.SetInt ("diamondPref", diamondCounter-1);
+			PlayerPrefs.SetInt ("diamondPref", dCount-1);
 		}
 	}
 	
@@ -162,6 +162,10 @@ public class GameManager : MonoBehaviour {
 		if(Appodeal.isLoaded(2))
 		{
 			Appodeal.show (2);
+		}
+		// Winning a level unlocks the next one.
+		if (PlayerPrefs.GetInt ("LevelS") < PlayerPrefs.GetInt ("Level") + 1) {
+			PlayerPrefs.SetInt ("LevelS", PlayerPrefs.GetInt ("Level") + 1);
 		}
 		inGame_UI.SetActive (false);
 		gameOverPanel.SetActive (false);
@@ -223,6 +227,8 @@ public class GameManager : MonoBehaviour {
 	}
 	public void RateUs()
 	{
+		mAudioScript.playButtonClickSound();
+		Application.OpenURL ("http://www.studio.example/privacy-policy/");
 	}
 	public void OnClickPause()
 	{

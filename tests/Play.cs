@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: one test at a time.
@@ -22,12 +24,20 @@ public abstract class Play
 	}
 
 	/// <summary>
-	/// Opens level n from the level selection, with every level unlocked.
+	/// Opens level n from the main menu with every level unlocked, and starts play.
 	/// </summary>
 	protected static string Level (int n, params string[] commands)
 	{
-		return Run (1, ["pref LevelS 10", "click MainMenu OnClickPlay", "click LevelSelection L_" + n, .. commands]);
+		return Run (1, ["pref LevelS 10", "click MainMenu OnClickPlay", "click LevelSelection L_" + n, "click GameManager OKButton", .. commands]);
 	}
 
-	protected static GameObject Find (string name) => GameObject.Find (name);
+	protected static bool Active (string name) => GameObject.Find (name) != null;
+
+	protected static T Get<T> (string name) where T : Component => GameObject.Find (name).GetComponent<T> ();
+
+	protected static string Shown (string text) => Get<Text> (text).text;
+
+	protected static bool Playing (string clip) => GameObject.Find ("Main Camera").GetComponents<AudioSource> ().Any (s => s.clip.name == clip && s.isPlaying);
+
+	protected static string GameOver () => Active ("GameOverPanel") ? Get<Image> ("GameOverPanel").sprite.name : "none";
 }
