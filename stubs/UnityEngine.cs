@@ -109,7 +109,7 @@ namespace UnityEngine
 					invokes.Remove (i);
 					Call (i.script, i.method);
 				}
-			Input.previous = new HashSet<KeyCode> (Input.held);
+			Input.pressed.Clear ();
 			Flush ();
 		}
 
@@ -323,14 +323,17 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static HashSet<KeyCode> held = new HashSet<KeyCode> (), previous = new HashSet<KeyCode> ();
+		internal static HashSet<KeyCode> held = new HashSet<KeyCode> (), pressed = new HashSet<KeyCode> ();
 
+		/// <summary>
+		/// Holds a key down, or lets it go. A key is pressed in the first frame that it is held.
+		/// </summary>
 		public static void Hold (KeyCode key, bool down)
 		{
-			if (down)
-				held.Add (key);
-			else
+			if (!down)
 				held.Remove (key);
+			else if (held.Add (key))
+				pressed.Add (key);
 		}
 
 		public static bool GetKey (KeyCode key)
@@ -340,7 +343,7 @@ namespace UnityEngine
 
 		public static bool GetKeyDown (KeyCode key)
 		{
-			return held.Contains (key) && !previous.Contains (key);
+			return pressed.Contains (key);
 		}
 	}
 
