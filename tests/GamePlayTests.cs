@@ -192,12 +192,13 @@ public class GamePlayTests : Play
 	[Fact]
 	public void TheCamerasTakeTurnsAndWrapToTheFirst ()
 	{
-		Level (1, "key C");
-		Assert.False (Get<Camera> ("Main Camera").enabled);
-		Assert.True (Get<Camera> ("Rear Camera").enabled);
-		Host.Run ("click \"Main Camera\" CameraSwitchButton");
-		Assert.True (Get<Camera> ("Main Camera").enabled);
-		Assert.False (Get<Camera> ("Rear Camera").enabled);
+		Level (1);
+		foreach (string next in new[] { "key C", "key C", "click \"Main Camera\" CameraSwitchButton", "click \"Main Camera\" CameraSwitchButton" }) {
+			bool mainWasOn = Get<Camera> ("Main Camera").enabled;
+			Host.Run (next);
+			Assert.Equal (mainWasOn, Get<Camera> ("Rear Camera").enabled);
+			Assert.Equal (!mainWasOn, Get<Camera> ("Main Camera").enabled);
+		}
 	}
 
 	[Fact]

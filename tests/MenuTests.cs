@@ -17,7 +17,11 @@ public class MenuTests : Play
 	[Fact]
 	public void MainMenuPlaysMoreAndRates ()
 	{
-		string output = Run (0, "wait 3", "click MainMenu More", "click MainMenu Rate", "click MainMenu OnClickPlay");
+		Run (0, "wait 3", "click MainMenu More");
+		Assert.True (Get<AudioSource> ("MainMenu").isPlaying);
+		Host.Run ("click MainMenu Rate");
+		Host.Run ("click MainMenu OnClickPlay");
+		string output = Printed;
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example+Studio", output);
 		Assert.Contains ("OpenURL http://www.studio.example/privacy-policy/", output);
 		Assert.Contains ("ad shown: type 1", output);

@@ -13,14 +13,21 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
+	static StringWriter output;
+
+	/// <summary>
+	/// All that the game printed since the last start.
+	/// </summary>
+	protected static string Printed => output.ToString ();
+
 	protected static string Run (int scene, params string[] commands)
 	{
-		StringWriter output = new StringWriter ();
+		output = new StringWriter ();
 		Console.SetOut (output);
 		Host.Start (scene);
 		foreach (string command in commands)
 			Host.Run (command);
-		return output.ToString ();
+		return Printed;
 	}
 
 	/// <summary>
