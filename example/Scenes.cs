@@ -42,7 +42,7 @@ static class Scenes
 	}
 
 	/// <summary>
-	/// Sets the field of that name, for the numbered fields (B1..B10, lvl1..lvl10).
+	/// Sets the script's field of that name (B1..B10, lvl1..lvl10, the clips).
 	/// </summary>
 	static void Set (object script, string field, object value)
 	{
