@@ -9,6 +9,8 @@ using UnityEngine.SceneManagement;
 
 public static class Host
 {
+	// One frame of the example lasts 1/60 s.
+	const float frame = 1f / 60;
 	static bool loaded;
 
 	static Host ()
@@ -48,7 +50,7 @@ public static class Host
 		Engine.Flush ();
 		while (loaded) {
 			loaded = false;
-			Engine.Frame (1f / 60);
+			Engine.Frame (frame);
 		}
 	}
 
@@ -64,8 +66,8 @@ public static class Host
 			return false;
 		switch (a[0] + "/" + a.Length) {
 		case "wait/2":
-			for (int i = (int)Math.Round (double.Parse (a[1], CultureInfo.InvariantCulture) * 60); i > 0; i--)
-				Engine.Frame (1f / 60);
+			for (int i = (int)Math.Round (double.Parse (a[1], CultureInfo.InvariantCulture) / frame); i > 0; i--)
+				Engine.Frame (frame);
 			break;
 		case "key/2":
 			if (!Enum.TryParse (a[1], out KeyCode key)) {
@@ -73,7 +75,7 @@ public static class Host
 				break;
 			}
 			Input.Hold (key, true);
-			Engine.Frame (1f / 60);
+			Engine.Frame (frame);
 			Input.Hold (key, false);
 			break;
 		case "click/3":
