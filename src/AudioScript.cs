@@ -65,13 +65,13 @@ public class AudioScript : MonoBehaviour {
 	/// <summary>
 	/// -1 starts the music and -2 stops it. Any other value does nothing.
 	/// </summary>
-	public void playMusic(int animation){
+	public void playMusic(int command){
 
-		if(animation == -1)
+		if(command == -1)
 		{
 			bgMusicAudioSource.Play();
 		}
-		if(animation == -2)
+		if(command == -2)
 		{
 			bgMusicAudioSource.Stop();
 		}

@@ -30,9 +30,9 @@ public class ControllerScript : MonoBehaviour {
 	/// Touching a Pickable hides the walking person, shows the vehicle and its controls, and turns
 	/// on driving.
 	/// </summary>
-	void OnTriggerEnter(Collider coli){
-		if (coli.gameObject.tag == "Pickable") {
-			coli.gameObject.SetActive (false);
+	void OnTriggerEnter(Collider other){
+		if (other.gameObject.tag == "Pickable") {
+			other.gameObject.SetActive (false);
 			person.SetActive (false);
 			myObj.SetActive (true);
 			control.SetActive (true);
@@ -44,14 +44,14 @@ public class ControllerScript : MonoBehaviour {
 	/// Together with OnTriggerExit, this keeps ending true only while inside "Finished".
 	/// GameManager fills the parking meter while ending is set.
 	/// </summary>
-	void OnTriggerStay(Collider a){
-	if (a.gameObject.name == "Finished") {
+	void OnTriggerStay(Collider other){
+	if (other.gameObject.name == "Finished") {
 			StaticVariables.instance.ending = true;
 		}
 	}
 
-	void OnTriggerExit(Collider b){
-		if (b.gameObject.name == "Finished") {
+	void OnTriggerExit(Collider other){
+		if (other.gameObject.name == "Finished") {
 			StaticVariables.instance.ending = false;
 		}
 	}

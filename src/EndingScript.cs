@@ -8,7 +8,7 @@ public class EndingScript : MonoBehaviour {
 	Transform player;
 	public GameObject myObj,endObj,endObj1,plyrObj;
 	Transform myTrans;
-	bool rtrn;
+	bool returning;
 	float MoveSpeed = 1;
 	// Use this for initialization
 	void Start () {
@@ -34,7 +34,7 @@ public class EndingScript : MonoBehaviour {
 			GetComponent<Animation>().Play("walk1");
 			
 		}
-		if (rtrn) {
+		if (returning) {
 			transform.LookAt(endObj.transform);
 			myTrans.position += transform.forward * MoveSpeed * Time.deltaTime;
 			GetComponent<Animation>().Play("walk6");
@@ -46,15 +46,15 @@ public class EndingScript : MonoBehaviour {
 	/// Touching the player swaps models and starts the walk back. Reaching endObj stops it and
 	/// schedules the win panel.
 	/// </summary>
-	void OnCollisionEnter(Collision d){
-		if (d.gameObject.tag == "Player") {
+	void OnCollisionEnter(Collision col){
+		if (col.gameObject.tag == "Player") {
 			plyrObj.SetActive (false);
 			myObj.SetActive (true);
-			rtrn = true;
+			returning = true;
 			
 		}
-		if (d.gameObject.name == "endObj") {
-			rtrn = false;
+		if (col.gameObject.name == "endObj") {
+			returning = false;
 			myObj.SetActive (false);
 			endObj1.SetActive (true);
 			// Invoke counts scaled time, so it waits while Time.timeScale is 0.

@@ -23,8 +23,8 @@ public class ScreenShot : MonoBehaviour
 		if (Input.GetKey (KeyCode.C)) {
 			count++;
 			Debug.Log ("ScreenShot" + count + "created");
-			string name = "ScreenShot_" + count + ".png";
-			Application.CaptureScreenshot (name, quality);
+			string fileName = "ScreenShot_" + count + ".png";
+			Application.CaptureScreenshot (fileName, quality);
 		}
 	}
 	
