@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour {
 	private float minutes;
 	private float seconds;
 	private AudioScript mAudioScript;
-	private AudioListener OnOff;
+	private AudioListener audioListener;
 	
 	public static GameManager instance { get; set;}
 	public static bool race = false,brack=false,getDiamond;
@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour {
 		instance = this;
 		timer = 0.5f;
 		cCount = 0;
-		OnOff = GameObject.Find ("Main Camera").GetComponent<AudioListener> ();
+		audioListener = GameObject.Find ("Main Camera").GetComponent<AudioListener> ();
 		infoPanel.SetActive (true);
 	}
 	public void OKButton()
@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour {
 		Time.timeScale = 1;
 		gameOverPanel.GetComponent<Image>().sprite = null;
 		Application.LoadLevel (Application.loadedLevel);
-		OnOff.enabled = true;
+		audioListener.enabled = true;
 		gameOverPanel.SetActive (false);
 		inGame_UI.SetActive (true);
 		mAudioScript.playButtonClickSound();
@@ -171,7 +171,7 @@ public class GameManager : MonoBehaviour {
 		gameOverPanel.SetActive (false);
 		winPanel.SetActive (true);
 		mAudioScript.PlayBoostSound();
-		OnOff.enabled = false;
+		audioListener.enabled = false;
 		Time.timeScale = 0;
 	}
 	
@@ -201,7 +201,7 @@ public class GameManager : MonoBehaviour {
 		gameOverPanel.GetComponent<Image>().sprite = crashImg;
 		inGame_UI.SetActive (false);
 		gameOverPanel.SetActive (true);
-		OnOff.enabled = false;
+		audioListener.enabled = false;
 		Time.timeScale = 0;
 	}
 	
@@ -214,7 +214,7 @@ public class GameManager : MonoBehaviour {
 		gameOverPanel.GetComponent<Image>().sprite = timeupImg;
 		inGame_UI.SetActive (false);
 		gameOverPanel.SetActive (true);
-		OnOff.enabled = false;
+		audioListener.enabled = false;
 		Time.timeScale = 0;
 	}
 	
@@ -239,14 +239,14 @@ public class GameManager : MonoBehaviour {
 		pauseMenu.SetActive (true);
 		inGame_UI.SetActive (false);
 		// Disabling the listener mutes all audio until OnClickResume turns it back on.
-		OnOff.enabled = false;
+		audioListener.enabled = false;
 		Time.timeScale = 0;	
 	}
 	
 	public void OnClickResume()
 	{
 		Time.timeScale = 1;
-		OnOff.enabled = true;
+		audioListener.enabled = true;
 		mAudioScript.playButtonClickSound();
 		pauseMenu.SetActive (false);
 		inGame_UI.SetActive (true);

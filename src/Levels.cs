@@ -13,14 +13,14 @@ public class Levels : MonoBehaviour {
 	private int levelCounter;
 	public GameObject Player;
 	public Text info;
-	string string1,string2;
+	string pickupInfo,deliveryInfo;
 
 	/// <summary>
 	/// Placing the player in Awake puts it in position before any Start runs.
 	/// </summary>
 	void Awake () {
-		string1 = "Go to Chicken Farm in the Town, to pickup chickens";
-		string2 = "Wait for the person to load Chickens into mini truck, when loaded Go into City, and Deliever Chickens to Destination";
+		pickupInfo = "Go to Chicken Farm in the Town, to pickup chickens";
+		deliveryInfo = "Wait for the person to load Chickens into mini truck, when loaded Go into City, and Deliever Chickens to Destination";
 
 			// Values outside 1..10, including 0 from a missing key, match no branch. The player
 			// keeps its scene position and no level object or text is set.
@@ -75,49 +75,49 @@ public class Levels : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Odd levels show string1 and even levels show string2.
+	/// Odd levels show pickupInfo and even levels show deliveryInfo.
 	/// </summary>
 	void Start () {
 		if (levelCounter == 1) {
 			Debug.Log (levelCounter);
 			lvl1.SetActive (true);
-			info.text = string1;
+			info.text = pickupInfo;
 		} else if (levelCounter == 2) {
 			Debug.Log (levelCounter);
 			lvl2.SetActive (true);
-			info.text = string2;
+			info.text = deliveryInfo;
 		} else if (levelCounter == 3) {
 			Debug.Log (levelCounter);
 			lvl3.SetActive (true);
-			info.text = string1;
+			info.text = pickupInfo;
 		}  else if (levelCounter == 4) {
 			Debug.Log (levelCounter);
 			lvl4.SetActive (true);
-			info.text = string2;
+			info.text = deliveryInfo;
 		}  else if (levelCounter == 5) {
 			Debug.Log (levelCounter);
 			lvl5.SetActive (true);
-			info.text = string1;
+			info.text = pickupInfo;
 		} else if (levelCounter == 6) {
 			Debug.Log (levelCounter);
 			lvl6.SetActive (true);
-			info.text = string2;
+			info.text = deliveryInfo;
 		} else if (levelCounter == 7) {
 			Debug.Log (levelCounter);
 			lvl7.SetActive (true);
-			info.text = string1;
+			info.text = pickupInfo;
 		} else if (levelCounter == 8) {
 			Debug.Log (levelCounter);
 			lvl8.SetActive (true);
-			info.text = string2;
+			info.text = deliveryInfo;
 		} else if (levelCounter == 9) {
 			Debug.Log (levelCounter);
 			lvl9.SetActive (true);
-			info.text = string1;
+			info.text = pickupInfo;
 		} else if (levelCounter == 10) {
 			Debug.Log (levelCounter);
 			lvl10.SetActive (true);
-			info.text = string2;
+			info.text = deliveryInfo;
 		}
 	}
 }
