@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour {
 	public void DiamondsPoints(int index)
 	{
 		diamondCounter += index;
-		PlayerPrefs.SetInt ("diamondPref", diamondCounter);
+		PlayerPrefs.SetInt ("diamondPref", PlayerPrefs.GetInt ("diamondPref") + index);
 	}
 	
 	// Update is called once per frame
@@ -87,9 +87,8 @@ public class GameManager : MonoBehaviour {
 						minutes = 0;
 						seconds = 0;
 				}
-				// Update keeps running at timeScale 0, so HB is called again on every frame after
-				// time runs out.
-				if (countDownTimer <= 0) {
+				// Update keeps running at timeScale 0, so HB is only called while play runs.
+				if (countDownTimer <= 0 && Time.timeScale != 0) {
 		
 						HB ();
 				}
@@ -101,7 +100,7 @@ public class GameManager : MonoBehaviour {
 						// 60 fps). The rate depends on frame rate. Image clamps fillAmount to
 						// 0..1, which lets it reach exactly 1.
 						parked.fillAmount = parked.fillAmount + 0.002f;
-		if(parked.fillAmount == 1)
+		if(parked.fillAmount == 1 && Time.timeScale != 0)
 		{
 			WinPanel();
 		}
@@ -132,6 +131,11 @@ public class GameManager : MonoBehaviour {
 		dCount = PlayerPrefs.GetInt ("diamondPref");
 		if (dCount >= 1) {
 			Time.timeScale = 1;
+			// A continue after the time ran out starts the countdown again.
+			if (countDownTimer <= 0) {
+				countDownTimer = 150.0f;
+			}
+			audioListener.enabled = true;
 			gameOverPanel.SetActive (false);
 			inGame_UI.SetActive (true);
 			PlayerPrefs.SetInt ("diamondPref", dCount-1);

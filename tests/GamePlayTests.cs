@@ -54,6 +54,11 @@ public class GamePlayTests : Play
 		Assert.Equal ("timeup", GameOver ());
 		Assert.Equal ("0:00", Shown ("Timer"));
 		Assert.Equal (0, Time.timeScale);
+		Host.Run ("pref diamondPref 1");
+		Host.Run ("click GameManager Restart2");
+		Host.Run ("wait 1");
+		Assert.Equal ("none", GameOver ());
+		Assert.Equal ("2:29", Shown ("Timer"));
 	}
 
 	[Fact]
@@ -65,6 +70,7 @@ public class GamePlayTests : Play
 		Assert.False (Get<AudioListener> ("Main Camera").enabled);
 		Host.Run ("pref diamondPref 1");
 		Host.Run ("click GameManager Restart2");
+		Assert.True (Get<AudioListener> ("Main Camera").enabled);
 		Host.Run ("hit Player Obstacle");
 		Assert.Equal ("none", GameOver ());
 		Host.Run ("click GameManager ActiveGameOver");
@@ -103,6 +109,9 @@ public class GamePlayTests : Play
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (Playing ("boost"));
 		Assert.Equal (10, PlayerPrefs.GetInt ("LevelS"));
+		Level (1, "stay Player Finished", "wait 2", "hit Player Obstacle", "wait 9");
+		Assert.Equal ("crash", GameOver ());
+		Assert.False (Active ("WinPanel"));
 	}
 
 	[Fact]
@@ -164,14 +173,14 @@ public class GamePlayTests : Play
 	[Fact]
 	public void CoinsAndDiamondsAreCountedAndStored ()
 	{
-		Level (1, "pref Coins 5", "pref diamondPref 0", "click GameManager CoinsPoints 3");
+		Level (1, "pref Coins 5", "pref diamondPref 4", "click GameManager CoinsPoints 3");
 		Assert.Equal ("3", Shown ("Coins"));
 		Assert.Equal (6, PlayerPrefs.GetInt ("Coins"));
 		Host.Run ("wait 0.1");
 		Assert.Equal ("6", Shown ("Coins"));
 		Host.Run ("click GameManager DiamondsPoints 2");
 		Host.Run ("click GameManager DiamondsPoints 1");
-		Assert.Equal (3, PlayerPrefs.GetInt ("diamondPref"));
+		Assert.Equal (7, PlayerPrefs.GetInt ("diamondPref"));
 	}
 
 	[Fact]
@@ -230,10 +239,12 @@ public class GamePlayTests : Play
 	[Fact]
 	public void AdsShowWhereTheGameAsks ()
 	{
-		string output = Run (0, ["wait 3", "click MainMenu OnClickPlay", "click LevelSelection L_1", "click GameManager OKButton",
-			"click GameManager OnClickPause", "click GameManager OnClickResume", "hit Player Obstacle", "click GameManager OnClickExit"]);
-		Assert.Equal ("ad shown: type 16,ad shown: type 1,ad shown: type 1,ad shown: type 1,ad shown: type 128,ad shown: type 128",
-			string.Join (",", output.Split ('\n').Where (l => l.StartsWith ("ad"))).Replace ("\r", ""));
+		string[] start = ["wait 3", "click MainMenu OnClickPlay", "click LevelSelection L_1", "click GameManager OKButton"];
+		string Ads (string output) => string.Join (",", output.Split ('\n').Where (l => l.StartsWith ("ad"))).Replace ("\r", "").Replace ("ad shown: type ", "");
+		Assert.Equal ("16,1,1,1,128,128", Ads (Run (0, [.. start, "click GameManager OnClickPause", "click GameManager OnClickResume",
+			"hit Player Obstacle", "click GameManager OnClickExit"])));
+		Assert.Equal ("16,1,1,2", Ads (Run (0, [.. start, "stay Player Finished", "wait 10"])));
+		Assert.Equal ("16,1,1,128", Ads (Run (0, [.. start, "wait 152"])));
 	}
 
 	[Fact]
