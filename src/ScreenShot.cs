@@ -19,8 +19,7 @@ public class ScreenShot : MonoBehaviour
 
 	}
 	void Update() {
-		// GetKey is true on every frame while C is held, so one press usually saves several files.
-		if (Input.GetKey (KeyCode.C)) {
+		if (Input.GetKeyDown (KeyCode.C)) {
 			count++;
 			Debug.Log ("ScreenShot" + count + "created");
 			string fileName = "ScreenShot_" + count + ".png";

@@ -336,11 +336,6 @@ namespace UnityEngine
 				pressed.Add (key);
 		}
 
-		public static bool GetKey (KeyCode key)
-		{
-			return held.Contains (key);
-		}
-
 		public static bool GetKeyDown (KeyCode key)
 		{
 			return pressed.Contains (key);

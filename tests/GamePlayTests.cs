@@ -211,7 +211,7 @@ public class GamePlayTests : Play
 	}
 
 	[Fact]
-	public void HoldingCSavesScaledScreenshots ()
+	public void EachPressOfCSavesAScaledScreenshot ()
 	{
 		string before = Directory.GetCurrentDirectory ();
 		string folder = Directory.CreateTempSubdirectory ().FullName;
